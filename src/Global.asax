@@ -1,0 +1,1 @@
+<%@ Application Inherits="TelerikMvcPrototype.MvcApplication" Language="C#" %>

@@ -1,0 +1,6 @@
+namespace ProjectManagementData
+{
+    public class Deliverable
+    {
+    }
+}
